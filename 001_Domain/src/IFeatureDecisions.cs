@@ -1,0 +1,11 @@
+namespace Domain
+{
+    public interface IFeatureDecisions
+    {
+
+        /// <summary>
+        /// Checked before saved pack tickets are shown.
+        /// </summary>
+        bool AreLottoPacksEnabled();
+    }
+}

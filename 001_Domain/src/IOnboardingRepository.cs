@@ -1,0 +1,8 @@
+namespace Domain
+{
+    public interface IOnboardingRepository
+    {
+        void UpdateTermsAndConditionsAccepted(bool value);
+        bool IsTermsAndConditionsAccepted();
+    }
+}

@@ -1,0 +1,12 @@
+namespace Presentation
+{
+    public interface IDrawsSelectionView
+    {
+        /// <summary>
+        /// The total arrives as formatted text.
+        /// </summary>
+        void UpdateTotalCost(string total);
+
+        void SetDrawSelection(int value);
+    }
+}

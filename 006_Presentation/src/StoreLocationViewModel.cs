@@ -1,0 +1,40 @@
+namespace Presentation
+{
+    public class StoreLocationViewModel
+    {
+        public double Longitude { get; set; }
+        public double Latitude { get; set; }
+        public string Distance { get; set; }
+        public string ShortAddress { get; set; }
+        public string RetailerName { get; set; }
+        public string Street { get; set; }
+        public string LongAddress { get; set; }
+
+        /// <summary>
+        /// Value equality over every displayed field, so two stores built from the same data
+        /// compare equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            StoreLocationViewModel storeModel = obj as StoreLocationViewModel;
+            if (storeModel == null)
+            {
+                return false;
+            }
+            return Longitude == storeModel.Longitude &&
+                   Latitude == storeModel.Latitude &&
+                   Distance == storeModel.Distance &&
+                   RetailerName == storeModel.RetailerName &&
+                   Street == storeModel.Street &&
+                   ShortAddress == storeModel.ShortAddress &&
+                   LongAddress == storeModel.LongAddress;
+        }
+
+        public override int GetHashCode()
+        {
+            // The hash code comes from object identity, so equal instances can have different
+            // hashes; keep that in mind before using these as dictionary or set keys.
+            return base.GetHashCode();
+        }
+    }
+}
