@@ -27,6 +27,13 @@ namespace Domain
         ComboPlay,
         Pick,
         LottoPack,
-        NoGame
+        NoGame,
+        MaxMillions,
+        GuaranteedPrizeDraw,
+        LottoMaxMillionaire,
+        Zing,
+        PickLine,
+        DinnerPlay,
+        CoolPlay
     }
 }

@@ -174,6 +174,15 @@ namespace Domain
     /// <summary>
     /// Value type for a game and quick-pick count; Equals and GetHashCode use the same two fields.
     /// </summary>
+    public class LottoPack
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public int Cost { get; set; }
+        public int ExtraAmount { get; set; }
+        public List<LottoPackGame> Games { get; set; }
+    }
+
     public class LottoPackGame
     {
         public Game Game { get; }

@@ -97,7 +97,7 @@ namespace Data
                         return ((int)DayOfWeek.Friday - (int)currentDate.DayOfWeek + 7) % 7;
                     }
                 }
-                else if(game == Game.LottoSix49)
+                else if(game == Game.Lotto649)
                 {
                     if(currentDate.DayOfWeek <= DayOfWeek.Wednesday || currentDate.DayOfWeek > DayOfWeek.Saturday)
                     {

@@ -16,7 +16,7 @@ namespace Data
         private readonly Dictionary<PickPlayType, string> playtypeToString =
             new Dictionary<PickPlayType, string>
             {
-                [PickPlayType.StraightBox] = "Straight/Box",
+                [PickPlayType.Both] = "Straight/Box",
                 [PickPlayType.Straight] = "Straight",
                 [PickPlayType.Box] = "Box"
             };

@@ -40,11 +40,11 @@ namespace Data
                 case "Pro Line":
                     return Game.ProLine;
                 case "Point Spread":
-                    return Game.Spread;
+                    return Game.PointSpread;
                 case "Pools":
                     return Game.Pools;
                 case "Over/Under":
-                    return Game.Total;
+                    return Game.OverUnder;
                 case "Double Play":
                     return Game.DoublePlay;
                 case "Props":
@@ -53,11 +53,11 @@ namespace Data
                     return Game.ComboPlay;
                 case "Futures":
                     return Game.Futures;
-                // "Sport Select" maps to Game.Games, and "Over/Under" above maps to Game.Total.
+                // "Sport Select" maps to Game.SportSelect, and "Over/Under" above maps to Game.OverUnder.
                 case "Sport Select":
-                    return Game.Games;
+                    return Game.SportSelect;
                 default:
-                    return Game.Unknown;
+                    return Game.NoGame;
             }
         }
     }

@@ -16,9 +16,9 @@ namespace Data
                     return new LottoMaxTicket();
                 case Game.WesternMax:
                     return new WesternMaxTicket();
-                case Game.LottoSix49:
+                case Game.Lotto649:
                     return new LottoSix49Ticket();
-                case Game.WesternSix49:
+                case Game.Western649:
                     return new WesternSix49Ticket();
                 case Game.DailyGrand:
                     return new DailyGrandTicket();

@@ -28,7 +28,7 @@ namespace Data
                     return Game.Lotto649;
                 // The code "pick" means PickNDraw, not one of the numbered Pick games.
                 case "pick":
-                    return Game.PickNDraw;
+                    return Game.Pick;
                 case "PICK 2":
                     return Game.Pick2;
                 case "PICK 3":

@@ -17,7 +17,7 @@ namespace Presentation
         IUseCases useCases;
         ITicketBuilderUseCase ticketBuilderUseCase;
         IGameTicketFactory gameTicketFactory;
-        public PickPlayType SelectedPickPlayType { get; set; } = PickPlayType.NoSelection;
+        public PickPlayType SelectedPickPlayType { get; set; } = PickPlayType.NoPlayType;
 
         public PickerComponentViewModel WagerPickerViewModel
         {
@@ -73,9 +73,9 @@ namespace Presentation
         {
             switch (game)
             {
-                case Game.Pick2Midday:
+                case Game.Pick2:
                     return Pick2Cost;
-                case Game.Pick4Midday:
+                case Game.Pick4:
                     return Pick4Cost;
                 default:
                     return 0;
@@ -90,9 +90,9 @@ namespace Presentation
         {
             switch (game)
             {
-                case Game.Pick3Midday:
+                case Game.Pick3:
                     return new Pick3Board();
-                case Game.Pick4Midday:
+                case Game.Pick4:
                     return new Pick4Board();
                 default:
                     return new Board();
@@ -123,7 +123,7 @@ namespace Presentation
                     playType = PickPlayType.Both;
                     break;
                 default:
-                    playType = PickPlayType.NoSelection;
+                    playType = PickPlayType.NoPlayType;
                     break;
             }
 
@@ -189,7 +189,7 @@ namespace Presentation
 
         bool HasPlayTypeSelected(IBoard board)
         {
-            return (board as PickPlayTypeBoard).PickPlayType != PickPlayType.NoSelection;
+            return (board as PickPlayTypeBoard).PickPlayType != PickPlayType.NoPlayType;
         }
 
         public void RestoreSelection()
@@ -219,14 +219,14 @@ namespace Presentation
         {
             switch (game)
             {
-                case Game.Pick3Midday:
+                case Game.Pick3:
                     // The new game model gets the presenter's remembered play type, which is
                     // NoSelection until one is chosen.
                     var pick3GameViewModel = new BoardSelectionGameViewModel(gameTicketFactory.CreatePick3(), null);
                     (pick3GameViewModel.MainGame as Pick3).PickPlayType = SelectedPickPlayType;
                     return pick3GameViewModel;
 
-                case Game.Pick4Midday:
+                case Game.Pick4:
                     var pick4GameViewModel = new BoardSelectionGameViewModel(gameTicketFactory.CreatePick4(), null);
                     (pick4GameViewModel.MainGame as Pick4).PickPlayType = SelectedPickPlayType;
                     return pick4GameViewModel;

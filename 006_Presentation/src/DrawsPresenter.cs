@@ -44,7 +44,7 @@ namespace Presentation
 
         bool IsPickGame()
         {
-            return game == Game.Pick2Evening || game == Game.Pick2Midday || game == Game.Pick3Midday || game == Game.Pick4Midday;
+            return game == Game.Pick2 || game == Game.Pick2 || game == Game.Pick3 || game == Game.Pick4;
         }
 
         public void OnDrawsChanged(int draws)

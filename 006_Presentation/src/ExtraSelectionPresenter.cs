@@ -31,7 +31,7 @@ namespace Presentation
 
         bool IsPickGame()
         {
-            return builderUseCases.GetTicket().Game == Game.Pick2Midday || builderUseCases.GetTicket().Game == Game.Pick3Midday || builderUseCases.GetTicket().Game == Game.Pick4Midday;
+            return builderUseCases.GetTicket().Game == Game.Pick2 || builderUseCases.GetTicket().Game == Game.Pick3 || builderUseCases.GetTicket().Game == Game.Pick4;
         }
 
         public ExtraSelectionPresenter(IExtraSelectionView view, IUseCases useCases)

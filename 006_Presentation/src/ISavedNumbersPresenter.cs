@@ -6,9 +6,9 @@ namespace Presentation
     public interface ISavedNumbersPresenter
     {
         /// <summary>
-        /// Game.Unknown is the default when no game is passed.
+        /// Game.NoGame is the default when no game is passed.
         /// </summary>
-        void FetchSavedTickets(Game game = Game.Unknown);
+        void FetchSavedTickets(Game game = Game.NoGame);
 
         /// <summary>
         /// Plain tickets and pack tickets are deleted through separate calls, by name.

@@ -30,4 +30,12 @@ namespace Presentation
 		/// </summary>
 		List<WinningNumbersBannerViewModel> ConvertBanners(List<Domain.WinningNumbersBanner> banners);
 	}
+
+	/// <summary>
+	/// The banner conversion on its own, for use without the rest of the adapter.
+	/// </summary>
+	public interface IWinningNumbersPresenterBannerAdapter
+	{
+		List<WinningNumbersBannerViewModel> ConvertBanners(List<Domain.WinningNumbersBanner> banners);
+	}
 }

@@ -25,7 +25,7 @@ namespace Presentation
         }
 
         /// <summary>
-        /// Game.NoGame shows every saved entry; Game.Lotto_Packs shows only packs; any other game
+        /// Game.NoGame shows every saved entry; Game.LottoPack shows only packs; any other game
         /// shows only standard tickets in that game's family.
         /// </summary>
         public void FetchSavedTickets(Game game = Game.NoGame)
@@ -35,7 +35,7 @@ namespace Presentation
             // stays in name order.
             savedTickets.Sort(new SavedTicketComparer());
             var viewModels = adapter.Convert(savedTickets);
-            if (game == Game.Lotto_Packs)
+            if (game == Game.LottoPack)
             {
                 viewModels = FilterByLottoPacks(viewModels);
             }
@@ -138,7 +138,7 @@ namespace Presentation
             };
             if (useCases.FeatureTogglesUseCase.AreLottoPacksEnabled())
             {
-                games.Add(Game.Lotto_Packs);
+                games.Add(Game.LottoPack);
             }
             return adapter.Convert(games);
         }
@@ -206,7 +206,7 @@ namespace Presentation
             return new SavedLottoPackViewModel
             {
                 Name = lottoPackTicket.Name,
-                TotalCost = DollarCurrencyFormatter.FormatWithCents(lottoPackTicket.LottoPack.Cost),
+                TotalCost = DollarCurrencyFormatter.FormatWithCents((decimal)lottoPackTicket.LottoPack.Cost),
                 BackgroundColour = lottoPackColour,
                 Logo = lottoPackLogo,
                 LottoPack = lottoPackTicket.LottoPack

@@ -55,7 +55,7 @@ namespace Presentation
 
             var jackpots = await jackpotUseCase.GetJackpotsAsync();
 
-            var jackpotLmax = jackpots.FirstOrDefault(j => j.Game == Game.Lmax);
+            var jackpotLmax = jackpots.FirstOrDefault(j => j.Game == Game.LottoMax);
             if (jackpotLmax != null)
             {
                 jackpotVmLmax = adapter.Convert(jackpotLmax);

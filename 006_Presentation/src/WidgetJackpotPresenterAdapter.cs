@@ -39,7 +39,7 @@ namespace Presentation
             {
                 switch (jackpot.Game)
                 {
-                    case Game.Lmax:
+                    case Game.LottoMax:
                         // e.g. 3 sub-draws gives "+3 MAXMILLIONS".
                         return string.Format("+{0} MAXMILLIONS", jackpot.SubDraws);
                     case Game.Lotto649:
@@ -47,7 +47,7 @@ namespace Presentation
                 }
             }
 
-            if (jackpot.Game == Game.Lmillion)
+            if (jackpot.Game == Game.PokerLotto)
             {
                 return "Jackpot";
             }

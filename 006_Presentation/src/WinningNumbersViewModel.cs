@@ -59,7 +59,7 @@ namespace Presentation
         /// </summary>
         public PickWinningNumbersViewModel()
         {
-            Game = Game.PickFamily;
+            Game = Game.Pick;
         }
     }
 

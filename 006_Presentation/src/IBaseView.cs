@@ -1,0 +1,9 @@
+namespace Presentation
+{
+    /// <summary>
+    /// A view that shows errors and a spinner.
+    /// </summary>
+    public interface IBaseView : IErrorHandlingView, ILoadingView
+    {
+    }
+}
