@@ -7,20 +7,16 @@ using Newtonsoft.Json.Linq;
 
 namespace BackendServer
 {
-    public class GatewayRoutes
+    public class GatewayRoutes : IRoutes
     {
         public const string MessageIdHeaderName = "X-Action-Message-Id";
 
-        readonly StubServer server;
         readonly ConcurrentDictionary<string, string> clientIds = new ConcurrentDictionary<string, string>();
+        StubServer server;
 
-        public GatewayRoutes(StubServer server)
+        public void Register(StubServer server)
         {
             this.server = server;
-        }
-
-        public void Register()
-        {
             server.Map("POST", "gateway/authenticate", Authenticate);
             server.Map("GET", "jackpot", _ => StubResponse.Json(new JObject { ["jackpots"] = new JObject { ["jackpotsList"] = new JObject { ["game"] = server.ReadData("jackpots.json") } } }));
             server.Map("GET", "(sn-[a-z-]+)", ServiceNotification);

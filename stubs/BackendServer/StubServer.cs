@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -36,6 +37,12 @@ namespace BackendServer
             new StubResponse { Status = status, Body = value is string text ? text : JsonConvert.SerializeObject(value) };
     }
 
+    /// <summary>A group of paths; each implementation is created once per server.</summary>
+    public interface IRoutes
+    {
+        void Register(StubServer server);
+    }
+
     public class StubServer : IDisposable
     {
         readonly HttpListener listener = new HttpListener();
@@ -54,7 +61,11 @@ namespace BackendServer
             DataDirectory = dataDirectory ?? Path.Combine(AppContext.BaseDirectory, "data");
             listener.Prefixes.Add(BaseUri);
 
-            new GatewayRoutes(this).Register();
+            // Every IRoutes class of this server registers its paths.
+            foreach (var type in typeof(StubServer).Assembly.GetTypes().Where(t => typeof(IRoutes).IsAssignableFrom(t) && t.IsClass))
+            {
+                ((IRoutes)Activator.CreateInstance(type)).Register(this);
+            }
         }
 
         /// <summary>Registers a handler for a method and a path pattern (a regex of the whole path).</summary>
