@@ -148,7 +148,7 @@ namespace Data
 
             var response = await SendAsync(httpRequestMessage);
 
-            return response.GetFirstHeaderValueOrDefault(ClientIdHeaderName);
+            return response.GetFirstHeaderValueOrDefault(ClientIdHeaderName, null);
         }
 
         async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request)

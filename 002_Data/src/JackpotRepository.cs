@@ -27,8 +27,8 @@ namespace Data
 
         public async Task<List<Jackpot>> GetJackpotsAsync()
         {
-            // Any failure, including an unsupported game type or an unparsable date, makes the
-            // whole call return null rather than a partial list.
+            // Any failure but a lost connection, including an unsupported game type or an
+            // unparsable date, makes the whole call return null rather than a partial list.
             try
             {
                 var response = await network.GetJackpotsAsync();
@@ -39,7 +39,7 @@ namespace Data
 
                 return response.JackpotItems.Select(ConvertJackpotItemToJackpot).ToList();
             }
-            catch (Exception)
+            catch (Exception e) when (!(e is NoInternetConnectionException))
             {
                 return null;
             }

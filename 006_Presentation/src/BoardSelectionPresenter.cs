@@ -157,12 +157,13 @@ namespace Presentation
             var savedTicket = useCases.TicketBuilderUseCase.GetTicket();
 
             // A saved play-both ticket brings back the full two-game model; otherwise the single
-            // game that matches the saved ticket is picked.
+            // game that matches the saved ticket is picked, and with no saved ticket the main game,
+            // as a new ticket is made from it.
             if (savedTicket is PlayBothTicket)
             {
                 return viewModel;
             }
-            else if (savedTicket.Game == viewModel.MainGame.Game)
+            else if (savedTicket == null || savedTicket.Game == viewModel.MainGame.Game)
             {
                 return new BoardSelectionGameViewModel(viewModel.MainGame, null);
             }

@@ -23,14 +23,16 @@ namespace BackendServer
             server.Map("GET", "gateway/messages/([^/]+)", Message);
         }
 
-        /// <summary>A known API key (sent as gatewayAcl) gets a client id, kept for the server's life.</summary>
+        /// <summary>A known API key (sent as gatewayAcl) gets a client id, kept for the server's life.
+        /// Run under a base path, the server plays the third-party mock server (the app's MOCK
+        /// environment sends no key), which checks no key.</summary>
         StubResponse Authenticate(StubRequest request)
         {
             var apiKey = (string)request.Json["gatewayAcl"];
-            var known = server.ReadData("apikeys.json").Values<string>().Contains(apiKey);
+            var known = new Uri(server.BaseUri).AbsolutePath != "/" || server.ReadData("apikeys.json").Values<string>().Contains(apiKey);
             if (!known) { return StubResponse.Json(new { error = "unknown API key" }, 401); }
 
-            var clientId = clientIds.GetOrAdd(apiKey, _ => Guid.NewGuid().ToString("N"));
+            var clientId = clientIds.GetOrAdd(apiKey ?? "", _ => Guid.NewGuid().ToString("N"));
             var response = StubResponse.Json(new { });
             response.Headers["X-client-id"] = clientId;
             return response;

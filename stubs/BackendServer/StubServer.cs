@@ -74,7 +74,9 @@ namespace BackendServer
             routes.Add((method, new Regex("^" + pathPattern + "$", RegexOptions.IgnoreCase), handler));
         }
 
-        public JToken ReadData(string fileName) => JToken.Parse(File.ReadAllText(Path.Combine(DataDirectory, fileName)));
+        /// <summary>Reads a data file, keeping date strings as written.</summary>
+        public JToken ReadData(string fileName) =>
+            JsonConvert.DeserializeObject<JToken>(File.ReadAllText(Path.Combine(DataDirectory, fileName)), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
 
         public void Start()
         {

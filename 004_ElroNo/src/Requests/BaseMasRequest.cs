@@ -1,6 +1,7 @@
 using System.Text;
 using Newtonsoft.Json;
 using System.Net.Http;
+using ElroNo.Requests.RequestVerbs;
 
 namespace ElroNo.Requests
 {

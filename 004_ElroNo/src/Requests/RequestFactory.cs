@@ -7,7 +7,7 @@ namespace ElroNo.Requests
     /// Builds request envelopes. Each Make method returns a populated request, apart from
     /// MakeMCloudIDRequest.
     /// </summary>
-    interface IRequestFactory
+    public interface IRequestFactory
     {
         IMasRequest BaseRequest(
             string method, Dictionary<string, object> extras);

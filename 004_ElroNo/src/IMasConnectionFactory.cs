@@ -1,0 +1,7 @@
+namespace ElroNo
+{
+    public interface IMasConnectionFactory
+    {
+        IMasConnection CreateConnection(string uri);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElroNo.Session
+{
+    public interface ISession
+    {
+        string SessionId { get; set; }
+    }
+}

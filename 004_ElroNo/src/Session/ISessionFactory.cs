@@ -1,0 +1,7 @@
+namespace ElroNo.Session
+{
+    public interface ISessionFactory
+    {
+        ISession MakeSession();
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElroNo.Workers
+{
+    public enum Gender
+    {
+        UNDISCLOSED,
+        MALE,
+        FEMALE
+    }
+}
