@@ -171,9 +171,6 @@ namespace Domain
         }
     }
 
-    /// <summary>
-    /// Value type for a game and quick-pick count; Equals and GetHashCode use the same two fields.
-    /// </summary>
     public class LottoPack
     {
         public string Name { get; set; }
@@ -183,6 +180,9 @@ namespace Domain
         public List<LottoPackGame> Games { get; set; }
     }
 
+    /// <summary>
+    /// Value type for a game and quick-pick count; Equals and GetHashCode use the same two fields.
+    /// </summary>
     public class LottoPackGame
     {
         public Game Game { get; }
