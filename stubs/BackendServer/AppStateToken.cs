@@ -1,8 +1,6 @@
 // Stand-in backend: checks the x-gateway-app-state header, an HS256 JWT signed with the app's
-// shared secret, the way the real gateway would.
-using System;
-using System.Security.Cryptography;
-using System.Text;
+// shared secret, the way the real gateway would (the signature through the project's PayloadEncoder).
+using dotNetmSecurity;
 
 namespace BackendServer
 {
@@ -13,13 +11,7 @@ namespace BackendServer
         public static bool IsValid(string token)
         {
             var parts = (token ?? "").Split('.');
-            if (parts.Length != 3) { return false; }
-            using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(Secret)))
-            {
-                var signature = Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(parts[0] + "." + parts[1])))
-                    .Replace("+", "-").Replace("/", "_").Replace("=", "");
-                return signature == parts[2];
-            }
+            return parts.Length == 3 && new PayloadEncoder().HmacSign(parts[0] + "." + parts[1], Secret) == parts[2];
         }
 
         public static string Describe(string token) =>
