@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -138,6 +139,8 @@ namespace Tests
         {
             using var account = new Account();
             await account.Mas.GetMCloudID("TEST_MCLOUD_ACL");
+            // A phone set to a Thai locale, whose calendar counts years from another epoch.
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
 
             var registration = await account.Mas.AttemptRegistration(new RegistrationData
             {
@@ -145,6 +148,7 @@ namespace Tests
                 DateOfBirth = new DateTime(1992, 5, 17), Email = "carol@example.org", CurrencyCode = "CAD", AddressCity = "Riverton"
             });
             var details = (await account.Mas.PerformUserDetails()).UserDetails;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
             Assert.True(registration.Success);
             Assert.Equal("carol", details.UserName);
@@ -273,10 +277,16 @@ namespace Tests
             var session = (await account.Mas.AttemptLogin("alice", "Sunflower-42")).Session;
             var request = account.Mas.RequestFactory.MakePopulatedPagedRequest(new BonusesRequestBody(session) { PageSize = 3 });
 
-            var bonuses = await RestfulService.Create(new Uri(account.Mas.Environment.MasUri)).PerformRequest(request, new BonusesHandler());
+            var service = RestfulService.Create(new Uri(account.Mas.Environment.MasUri));
+            var bonuses = await service.PerformRequest(request, new BonusesHandler());
 
             Assert.Equal(4, bonuses.Names.Count);
             Assert.Equal(2, bonuses.Page);
+
+            // The shared timeout changed after a request applies to the next one.
+            service.Connection.Context.Timeout = 30000;
+            var again = account.Mas.RequestFactory.MakePopulatedPagedRequest(new BonusesRequestBody(session) { PageSize = 3 });
+            Assert.Equal(4, (await service.PerformRequest(again, new BonusesHandler())).Names.Count);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BackendServer;
+using Domain;
 using Newtonsoft.Json.Linq;
 using Presentation;
 using Xunit;
@@ -35,6 +36,16 @@ namespace Tests
             Assert.Equal(current.ClientId, (string)saved["ClientId"]);
             Assert.False(string.IsNullOrEmpty(current.ClientId));
             Assert.NotEqual(startClientId, current.ClientId);
+        }
+
+        [Fact]
+        public async Task AnIosDeviceListsTheEnvironmentsWithItsOwnApiKeys()
+        {
+            using var app = await TestApp.StartAsync(deviceType: DeviceType.Ios);
+
+            var environments = new EnvironmentPresenter(app.UseCases).GetEnvironments();
+
+            Assert.Equal(new[] { "PROD_IOS_API_KEY", "STAGE_IOS_API_KEY", "STAGE_IOS_API_KEY", "TEST_IOS_API_KEY" }, environments.Take(4).Select(e => e.ApiKey));
         }
 
         [Fact]

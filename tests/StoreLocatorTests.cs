@@ -35,6 +35,13 @@ namespace Tests
             Assert.Equal("9 Lakeview Rd, Pine Falls", stores[4].ShortAddress);
             Assert.Equal($"Last Updated: {DateTime.Now:MMMM d, yyyy}", view.Stores.DateLastUpdated);
             Assert.False(view.Spinning);
+
+            // The same stores fetched again are equal and hash alike, so a set holds each once.
+            var again = new StoreLocatorView();
+            await new StoreLocatorPresenter(again, app.UseCases).GetStoreLocationsAsync("-97.1400", "49.8960");
+            Assert.Equal(5, stores.Union(again.Stores.Stores).Count());
+            var fetched = (await app.UseCases.StoreLocatorUseCase.GetStoreLocationsAsync("-97.1400", "49.8960")).Stores;
+            Assert.Equal(5, fetched.Union((await app.UseCases.StoreLocatorUseCase.GetStoreLocationsAsync("-97.1400", "49.8960")).Stores).Count());
         }
 
         [Fact]

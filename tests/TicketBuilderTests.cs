@@ -244,14 +244,20 @@ namespace Tests
             Assert.Equal("$5", screen.Cost);
             var game = pick.GetViewModelForGame(Game.Pick3);
             var numbers = new NumberSelectionPresenter(screen, app.UseCases, game);
-            var columns = new NumberSelectionWithPickTypeViewModel(game.MainGame, PickPlayType.Straight) { SelectedNumbers = { -1, -1, -1 } };
+            var columns = new NumberSelectionWithPickTypeViewModel(game.MainGame, PickPlayType.Straight);
             var picker = new PickGameNumberPickerDelegate(numbers, columns);
-            foreach (var (digit, column) in new[] { (7, 0), (7, 1), (3, 2), (3, 2), (2, 2) }) { picker.TapNumberInColumn(digit, column); }
+            foreach (var (digit, column) in new[] { (7, 1), (7, 0), (3, 2), (3, 2), (2, 2) }) { picker.TapNumberInColumn(digit, column); }
             numbers.OnNextTapped(false);
             Assert.Equal(new[] { 1, 2, 5, 10, 25 }, new DrawsPresenter(screen, app.UseCases).GetDrawsRange());
             var pick3 = screen.Finish(app.UseCases, extras: 1, draws: 2);
             Assert.Equal("PICK 3 $5.00|EXTRA x1 $1.00|--|Ticket Cost $6.00|Draws x2|--|Total $12.00", screen.Rows);
             AssertPayload("""{"gN":"Pick3","bcID":1,"bvID":1,"cst":12,"nD":2,"nXt":1,"bds":[{"wg":5,"bt":"Straight","pks":[7,7,2],"qp":"f"}]}""", pick3);
+            // Searched by row: the first divider sits below the extra row, which the same ticket
+            // without the extra no longer shows.
+            var withExtra = screen.Summary.BreakdownRows;
+            screen.Finish(app.UseCases, extras: 0, draws: 2);
+            Assert.Equal(2, withExtra.IndexOf(new TicketSummaryBreakdownRowLine()));
+            Assert.Equal(-1, screen.Summary.BreakdownRows.IndexOf(withExtra[1]));
 
             // Pick 2 and Pick 4 (box) by the pick auto pick.
             foreach (var (pickGame, playType, digits) in new[] { (Game.Pick2, PickPlayType.NoPlayType, 2), (Game.Pick4, PickPlayType.Box, 4) })

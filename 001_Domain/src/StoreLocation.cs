@@ -1,3 +1,5 @@
+using System;
+
 namespace Domain
 {
     public class StoreLocation
@@ -37,12 +39,11 @@ namespace Domain
         }
 
         /// <summary>
-        /// The hash comes from the base object, so equal instances can hash differently; hashed
-        /// collections will not find them as duplicates.
+        /// The hash comes from the same fields as Equals, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HashCode.Combine(RetailerName, Street, City, PostalCode, Province, Latitude, Longitude, Distance);
         }
        
     }

@@ -17,8 +17,8 @@ namespace Data
         {
             // The list is built once, so every call returns the same instances in this order:
             // production first, test last.
-            environments = new List<IEnvironment> { Prod(), PreProd(), Stage(), Test() };
             this.deviceType = deviceType;
+            environments = new List<IEnvironment> { Prod(), PreProd(), Stage(), Test() };
             // Null properties are left out when writing and skipped when reading, so an unset
             // ClientId never appears in the stored JSON.
             serializerSettings = new JsonSerializerSettings

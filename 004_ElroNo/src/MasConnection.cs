@@ -40,7 +40,7 @@ namespace ElroNo
             if (request == null)
                 throw new ArgumentNullException(nameof(request), "Cannot send a null request.");
 
-            var cancellationTokenSource = new CancellationTokenSource();
+            using var cancellationTokenSource = new CancellationTokenSource();
             var content = request.ToHttpContent();
             ConfigureHeaders(request, content, cancellationTokenSource);
 
@@ -109,8 +109,10 @@ namespace ElroNo
         private void Context_TimeoutChanged(int timeout)
         {
             // Keeps the client unbounded even if the context timeout changes, because the deadline
-            // lives on each request's token.
-            HttpClient.Timeout = Timeout.InfiniteTimeSpan;
+            // lives on each request's token; a client that is already unbounded is left alone, as
+            // a client that has sent a request refuses any change.
+            if (HttpClient.Timeout != Timeout.InfiniteTimeSpan)
+                HttpClient.Timeout = Timeout.InfiniteTimeSpan;
         }
 
         private TimeSpan CreateTimeSpan(int timeout)

@@ -20,12 +20,12 @@ namespace Presentation
         }
 
         /// <summary>
-        /// Two entries are equal when they have the same Game enum, quick pick count and logo.
-        /// Passing an object of another type throws at the cast, before the type check runs.
+        /// Two entries are equal when they have the same Game enum, quick pick count and logo; an
+        /// object of another type is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            var y = (LottoPackGameViewModel)obj;
+            var y = obj as LottoPackGameViewModel;
             if (obj == null)
                 return false;
             if (ReferenceEquals(this, obj))

@@ -21,7 +21,9 @@ namespace Presentation
         {
             if (CanSelect(tappedNumber, tappedColumn))
             {
-                // Writing by index requires the list to already hold an entry for this column.
+                // Columns up to this one that the list does not hold yet are added empty first.
+                while (ViewModel.SelectedNumbers.Count <= tappedColumn)
+                    ViewModel.SelectedNumbers.Add(noNumberSelected);
                 ViewModel.SelectedNumbers[tappedColumn] = tappedNumber;
             }
             else if (NumberAlreadySelected(tappedNumber, tappedColumn))

@@ -14,7 +14,7 @@ namespace Presentation
         public override bool Equals(object obj)
         {
             var otherBoard = obj as PickPlayTypeNumbers;
-            return
+            return otherBoard != null &&
                 Numbers.SequenceEqual(otherBoard.Numbers) &&
                 PickPlayType.Equals(otherBoard.PickPlayType);
         }

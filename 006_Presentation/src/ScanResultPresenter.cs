@@ -59,8 +59,8 @@ namespace Presentation
 
         private Dictionary<string, object> BuildScanCannotParams()
         {
-            // Local time in short time format, even though the key is named timestamp_utc.
-            var timeNow = DateTime.Now.ToString("t");
+            // The UTC date and time in ISO 8601, as the key timestamp_utc says.
+            var timeNow = DateTime.UtcNow.ToString("o");
             return new Dictionary<string, object>
             {
                 { "timestamp_utc", timeNow }

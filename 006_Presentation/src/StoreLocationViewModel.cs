@@ -1,3 +1,5 @@
+using System;
+
 namespace Presentation
 {
     public class StoreLocationViewModel
@@ -32,9 +34,8 @@ namespace Presentation
 
         public override int GetHashCode()
         {
-            // The hash code comes from object identity, so equal instances can have different
-            // hashes; keep that in mind before using these as dictionary or set keys.
-            return base.GetHashCode();
+            // The hash code comes from the fields that Equals compares, so equal instances hash alike.
+            return HashCode.Combine(Longitude, Latitude, Distance, RetailerName, Street, ShortAddress, LongAddress);
         }
     }
 }

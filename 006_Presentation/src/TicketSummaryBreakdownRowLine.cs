@@ -8,12 +8,12 @@ namespace Presentation
         public override bool Equals(object obj)
         {
             var otherRow = obj as TicketSummaryBreakdownRowLine;
-            return GetType() == otherRow.GetType();
+            return otherRow != null && GetType() == otherRow.GetType();
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GetType().GetHashCode();
         }
     }
 }

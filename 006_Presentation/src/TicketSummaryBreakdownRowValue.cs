@@ -20,14 +20,14 @@ namespace Presentation
         public override bool Equals(object obj)
         {
             var otherRow = obj as TicketSummaryBreakdownRowValue;
-            return
+            return otherRow != null &&
                 TitleColumnText == otherRow.TitleColumnText &&
                 ValueColumnText == otherRow.ValueColumnText;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return System.HashCode.Combine(TitleColumnText, ValueColumnText);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Presentation
         public override bool Equals(object obj)
         {
             var otherViewModel = obj as TicketSummaryViewModel;
-            return
+            return otherViewModel != null &&
                 Game == otherViewModel.Game &&
                 ExtraEntered == otherViewModel.ExtraEntered &&
                 Boards.SequenceEqual(otherViewModel.Boards) &&

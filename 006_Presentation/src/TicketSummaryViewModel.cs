@@ -10,13 +10,13 @@ namespace Presentation
         public List<string> Numbers { get; set; }
 
         /// <summary>
-        /// Boards are equal when their number text matches in the same order. Passing null or an
-        /// object of another type throws here.
+        /// Boards are equal when their number text matches in the same order; null or an object of
+        /// another type is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
             var y = obj as BoardNumbers;
-            return Numbers.SequenceEqual(y.Numbers);
+            return y != null && Numbers.SequenceEqual(y.Numbers);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Presentation
         public override bool Equals(object obj)
         {
             var y = obj as DailyGrandNumbers;
-            return Numbers.SequenceEqual(y.Numbers) && GrandNumber == y.GrandNumber;
+            return y != null && Numbers.SequenceEqual(y.Numbers) && GrandNumber == y.GrandNumber;
         }
 
         public override int GetHashCode()

@@ -39,7 +39,7 @@ namespace Tests
         }
 
         /// <summary>Starts the stand-in and the app; storage is new unless one is given (a second start on the same device).</summary>
-        public static async Task<TestApp> StartAsync(DeviceStorage storage = null)
+        public static async Task<TestApp> StartAsync(DeviceStorage storage = null, DeviceType deviceType = DeviceType.Android)
         {
             var server = new StubServer(FreePort());
             server.Start();
@@ -52,7 +52,7 @@ namespace Tests
                 MCloudAcl = "TEST_MCLOUD_ACL",
                 CmsUri = server.BaseUri + "cms"
             }));
-            var device = new ConsoleDevice(storage) { Print = _ => { } };
+            var device = new ConsoleDevice(storage, deviceType) { Print = _ => { } };
             await Context.InitialiseAsync(device);
             return new TestApp(server, device);
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Newtonsoft.Json;
 using ElroNo.Workers;
 
@@ -109,9 +110,9 @@ namespace ElroNo.Requests
             LastName = data.LastName;
             SecondLastName = data.SecondLastName;
             Gender = ConvertGenderToString(data.Gender);
-            // Formatted as, for example, 1990-03-07; the format uses the current culture's
-            // calendar and digits.
-            DateOfBirth = data.DateOfBirth.ToString("yyyy-MM-dd");
+            // Formatted as, for example, 1990-03-07, in the Gregorian calendar whatever the current
+            // culture.
+            DateOfBirth = data.DateOfBirth.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             Nationality = data.Nationality;
             AddressStreet1 = data.AddressStreet1;
             AddressCity = data.AddressCity;

@@ -145,8 +145,8 @@ namespace ElroNo.Requests
 
         void CreateHeaderIfRequired(MasRequestBody body)
         {
-            // When settings carry an app state, a new header is always assigned, even if the body
-            // already had one.
+            // A new header is assigned only when the body has none, so a body's own header keeps its
+            // auth and app state.
             if (RequestRequiresHeader(body))
             {
                 body.Header = new MasRequestHeader();
@@ -155,10 +155,9 @@ namespace ElroNo.Requests
 
         bool RequestRequiresHeader(MasRequestBody body)
         {
-            // A header is needed if there is none yet and a client id exists, or whenever an app
-            // state is configured.
-            return ((body.Header == null && HasClientId()) ||
-                    Settings.AppState != null);
+            // A header is needed if there is none yet and a client id or an app state exists.
+            return (body.Header == null &&
+                    (HasClientId() || Settings.AppState != null));
         }
 
         /// <summary>
