@@ -16,10 +16,10 @@ namespace Initialisation
 
         public static async Task InitialiseAsync(IDevice device)
         {
-            var enviromentProvider = new EnvironmentProvider(device.DeviceType);
+            var environmentProvider = new EnvironmentProvider(device.DeviceType);
             // The gateway starts on the provider's default environment; restoring the saved
             // environment below can change it afterwards.
-            var network = new GatewayNetwork(new Gateway(enviromentProvider.Default(), device), enviromentProvider);
+            var network = new GatewayNetwork(new Gateway(environmentProvider.Default(), device), environmentProvider);
             IRepository repository = new Repository(network, device.Storage, device.Analytics);
 
             // A failure restoring the saved environment is swallowed so startup still finishes on
