@@ -45,12 +45,12 @@ namespace Domain
                     var additionalMaxDates = dateGenerator.GenerateOneYearOfDates(drawDaysProvider.ObtainForMaxGames(), latestDraw)
                         .Where(d => d.DayOfWeek != DayOfWeek.Tuesday || IsAfterLottoMax2Release(d)).ToList();
 
-                    var whatIWannaProcess = dateGenerator.GenerateCovid19ExtensionDates(
+                    var covid19ExtensionDates = dateGenerator.GenerateCovid19ExtensionDates(
                         drawDaysProvider.ObtainForMaxGames(), latestDraw);
 
                     // Extension dates are not filtered by the Tuesday rule above; they go through
                     // StripInvalidMax2Dates instead.
-                    var strippedOutInvalidMax2Dates = dateGenerator.StripInvalidMax2Dates(whatIWannaProcess);
+                    var strippedOutInvalidMax2Dates = dateGenerator.StripInvalidMax2Dates(covid19ExtensionDates);
 
                     // Extension dates are appended after the yearly dates, so the list is not
                     // sorted and may hold duplicates.
@@ -62,9 +62,9 @@ namespace Domain
                     additionalSix49Dates.AddRange(dateGenerator.GenerateCovid19ExtensionDates(drawDaysProvider.ObtainForSix49Games(), latestDraw));
                     return additionalSix49Dates;
                 case Game.DailyGrand:
-                    var s = dateGenerator.GenerateOneYearOfDates(drawDaysProvider.ObtainForDailyGrand(), latestDraw);
-                    s.AddRange(dateGenerator.GenerateCovid19ExtensionDates(drawDaysProvider.ObtainForDailyGrand(), latestDraw));
-                    return s;
+                    var additionalDailyGrandDates = dateGenerator.GenerateOneYearOfDates(drawDaysProvider.ObtainForDailyGrand(), latestDraw);
+                    additionalDailyGrandDates.AddRange(dateGenerator.GenerateCovid19ExtensionDates(drawDaysProvider.ObtainForDailyGrand(), latestDraw));
+                    return additionalDailyGrandDates;
                 case Game.Pick2 :
                 case Game.PokerLotto:
                     var additionalDates = dateGenerator.GenerateOneYearOfDates(drawDaysProvider.ObtainForAllWeekDays(), latestDraw);
