@@ -47,11 +47,11 @@ namespace Domain
         /// </summary>
         public List<DateTime> GenerateCovid19ExtensionDates(List<DayOfWeek> drawDaysOfWeek, DateTime latestDraw)
         {
-            var miniAffectedCurrentDate = new DateTime(2020, 4, covid19ExtensionBoundaryDay);
+            var minAffectedCurrentDate = new DateTime(2020, 4, covid19ExtensionBoundaryDay);
             var maxAffectedCurrentDate = new DateTime(2021, 3, covid19ExtensionBoundaryDay);
             var currentDate = timeProvider.Today.Date;
             
-            if (!CurrentDateIsSubjectToSeeingExtensions(miniAffectedCurrentDate, maxAffectedCurrentDate, currentDate))
+            if (!CurrentDateIsSubjectToSeeingExtensions(minAffectedCurrentDate, maxAffectedCurrentDate, currentDate))
             {
                 return new List<DateTime>();
             }
@@ -138,9 +138,9 @@ namespace Domain
             return new Tuple<DateTime, DateTime>(minDate, maxDate);
         }
 
-        private bool CurrentDateIsSubjectToSeeingExtensions(DateTime miniAffectedCurrentDate, DateTime maxAffectedCurrentDate, DateTime currentDate)
+        private bool CurrentDateIsSubjectToSeeingExtensions(DateTime minAffectedCurrentDate, DateTime maxAffectedCurrentDate, DateTime currentDate)
         {        
-            return currentDate >= miniAffectedCurrentDate && currentDate <= maxAffectedCurrentDate;
+            return currentDate >= minAffectedCurrentDate && currentDate <= maxAffectedCurrentDate;
         }
 
         /// <summary>
