@@ -63,9 +63,9 @@ namespace ElroNo.Requests
         /// <summary>
         /// The arguments are passed in order to the body's latitude and longitude parameters.
         /// </summary>
-        public IMasRequest MakeLocationRequest(double xPosition, double yPosition)
+        public IMasRequest MakeLocationRequest(double latitude, double longitude)
         {
-            var body = new LocationRequestBody(xPosition, yPosition);
+            var body = new LocationRequestBody(latitude, longitude);
 
             return MakePopulatedRequest(body);
         }
