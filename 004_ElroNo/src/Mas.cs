@@ -94,9 +94,7 @@ namespace ElroNo
         public async Task<GeolocationCheckResult> PerformGeolocationCheck(double latitude, double longitude)
         {
             var worker = new GeolocationWorker<LocationSuccessResponse>(Connection, RequestFactory);
-            var result = await worker.PerformGeolocationCheck(latitude, longitude);
-
-            return result;
+            return await worker.PerformGeolocationCheck(latitude, longitude);
         }
         public async Task<LoginResult> AttemptLogin(string username, string password)
         {

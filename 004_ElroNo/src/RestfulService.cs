@@ -32,9 +32,7 @@ namespace ElroNo
             // The worker is chosen from the request, so each call may use a different worker type.
             var worker = RequestWorkerFactory<TResult, TResponse>.Create(request, Connection);
 
-            var result = await worker.Send(request, handler);
-
-            return result;
+            return await worker.Send(request, handler);
         }
     }
 }
