@@ -32,7 +32,7 @@ namespace ElroNo.Requests
 
         public MasRequestBody(Dictionary<string, object> extras = null)
         {
-            Extras = extras ?? null;
+            Extras = extras;
         }
     }
 
