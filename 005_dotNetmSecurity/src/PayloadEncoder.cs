@@ -30,11 +30,11 @@ namespace dotNetmSecurity{
 			return MakeUrlSafe(base64);
 		}
 
-		public string BuildSignature(string payload, string key){
+		public string BuildSignature(string encodedBody, string key){
 			var header = BuildHeader();
 			// Signs "header.body", so the argument must be the encoded body from BuildBody, not
 			// the raw JSON, or receivers will compute a different signature.
-			return HmacSign(header + "." + payload, key);
+			return HmacSign(header + "." + encodedBody, key);
 		}
 		public string HmacSign(string text, string key) {
 			// The secret is used as its UTF-8 bytes; any length is accepted by HMACSHA256.
