@@ -25,8 +25,8 @@ namespace dotNetmSecurity{
 		}
 
 		public string BuildBody(string payload){
-			var sourcebyte = encoding.GetBytes (payload);
-			var base64 = Convert.ToBase64String (sourcebyte);
+			var payloadBytes = encoding.GetBytes (payload);
+			var base64 = Convert.ToBase64String (payloadBytes);
 			return MakeUrlSafe(base64);
 		}
 
@@ -39,9 +39,9 @@ namespace dotNetmSecurity{
 		public string HmacSign(string text, string key) {
 			// The secret is used as its UTF-8 bytes; any length is accepted by HMACSHA256.
 			using (var hmac = new HMACSHA256 (encoding.GetBytes (key))) {
-				var ubyte = hmac.ComputeHash (encoding.GetBytes (text));
-				var str = Convert.ToBase64String (ubyte);
-				return MakeUrlSafe (str);
+				var hash = hmac.ComputeHash (encoding.GetBytes (text));
+				var base64 = Convert.ToBase64String (hash);
+				return MakeUrlSafe (base64);
 			}
 		}
 			
