@@ -21,17 +21,17 @@ namespace Data
         public LottoPack GetSuperPack()
         {
             var maxPackGame = new LottoPackGame(Game.LottoMax, 1);
-            var sixPackGame = new LottoPackGame(Game.WesternMax, 1);
+            var westernMaxPackGame = new LottoPackGame(Game.WesternMax, 1);
             var doubleSixPackGame = new LottoPackGame(Game.Lotto649, 2);
             var tripleSixPackGame = new LottoPackGame(Game.Western649, 3);
-            var daingPackGame = new LottoPackGame(Game.DailyGrand, 1);
+            var dailyGrandPackGame = new LottoPackGame(Game.DailyGrand, 1);
             return new LottoPack
             {
                 Name = "Super Pack",
                 Description = "Go big and get all your favourite games! LOTTO MAX, LOTTO 6/49 (x2), WESTERN MAX, WESTERN 649 (x3) and DAILY GRAND—all with the EXTRA!",
                 ExtraAmount = 5,
                 Cost = 24,
-                Games = new List<LottoPackGame>() {maxPackGame, sixPackGame, doubleSixPackGame, tripleSixPackGame, daingPackGame }
+                Games = new List<LottoPackGame>() {maxPackGame, westernMaxPackGame, doubleSixPackGame, tripleSixPackGame, dailyGrandPackGame }
             };
         }
 
@@ -42,14 +42,14 @@ namespace Data
         {
             var maxPackGame = new LottoPackGame(Game.LottoMax, 1);
             var sixPackGame = new LottoPackGame(Game.Lotto649, 2);
-            var tripleSixPackGame = new LottoPackGame(Game.DailyGrand, 2);
+            var dailyGrandPackGame = new LottoPackGame(Game.DailyGrand, 2);
             return new LottoPack
             {
                 Name = "Triple Pack",
                 Description = "Get the three big games in one pack! LOTTO MAX, LOTTO 6/49 (x2), and DAILY GRAND (x2)—all with the EXTRA!",
                 ExtraAmount = 3,
                 Cost = 20,
-                Games = new List<LottoPackGame>() { maxPackGame, sixPackGame, tripleSixPackGame }
+                Games = new List<LottoPackGame>() { maxPackGame, sixPackGame, dailyGrandPackGame }
             };
         }
 
@@ -59,14 +59,14 @@ namespace Data
         public LottoPack GetMaxPack()
         {
             var maxPackGame = new LottoPackGame(Game.LottoMax, 1);
-            var sixPackGame = new LottoPackGame(Game.WesternMax, 1);
+            var westernMaxPackGame = new LottoPackGame(Game.WesternMax, 1);
             return new LottoPack
             {
                 Name = "Max Pack",
                 Description = "Take your week to the Max! Play both weekly draws of LOTTO MAX and WESTERN MAX—plus the EXTRA!",
                 ExtraAmount = 4,
                 Cost = 18,
-                Games = new List<LottoPackGame>() { maxPackGame, sixPackGame }
+                Games = new List<LottoPackGame>() { maxPackGame, westernMaxPackGame }
             };
         }
 
