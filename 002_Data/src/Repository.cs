@@ -68,8 +68,8 @@ namespace Data
 
         public async Task<TicketInquiry> GetTicketInquiryAsync(string controlNumber)
         {
-            var env = await network.GetTicketInquiryAsync(controlNumber);
-            return ticketCheckerAdapter.Convert(env);
+            var response = await network.GetTicketInquiryAsync(controlNumber);
+            return ticketCheckerAdapter.Convert(response);
         }
 
         public void FetchTicketCheckerServiceNotifications()
