@@ -6,7 +6,7 @@ namespace Data
     public class PromotionCache : IPromotionCache
     {
         private readonly IPersistentStorage storage;
-        private readonly List<CachedPromotion> tempList;
+        private readonly List<CachedPromotion> cachedPromotions;
         public PromotionCache(IPersistentStorage storage)
         {
             this.storage = storage;
@@ -14,10 +14,10 @@ namespace Data
             // Unreadable or null saved JSON yields an empty cache instead of failing construction.
             try
             {
-                tempList = JsonConvert.DeserializeObject<List<CachedPromotion>>(promosJson) ?? new List<CachedPromotion>();
+                cachedPromotions = JsonConvert.DeserializeObject<List<CachedPromotion>>(promosJson) ?? new List<CachedPromotion>();
             }catch
             {
-                tempList = new List<CachedPromotion>();  
+                cachedPromotions = new List<CachedPromotion>();  
             }
           
         }
@@ -28,20 +28,20 @@ namespace Data
             // Replacing by Id keeps at most one cached entry per promotion, and the new copy goes
             // to the end of the list.
             if (IsIdInList(promotion.Id)){
-                CachedPromotion aux = tempList.Find(p => promotion.Id == p.Id);
-                tempList.Remove(aux);
+                CachedPromotion existingPromotion = cachedPromotions.Find(p => promotion.Id == p.Id);
+                cachedPromotions.Remove(existingPromotion);
             }
 
-            tempList.Add(promotion);
+            cachedPromotions.Add(promotion);
             
             // The whole list is written back on every add, so storage always mirrors the in-memory
             // cache.
-            storage.UpdateSavedPromotions(JsonConvert.SerializeObject(tempList));
+            storage.UpdateSavedPromotions(JsonConvert.SerializeObject(cachedPromotions));
             
         }
 
         private bool IsIdInList(string id){
-            return tempList.Exists(p => id == p.Id);
+            return cachedPromotions.Exists(p => id == p.Id);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Data
         /// </summary>
         public CachedPromotion GetPromotion(string id)
         {
-            return  tempList.Find(p => p.Id == id);
+            return  cachedPromotions.Find(p => p.Id == id);
         }
 
 
