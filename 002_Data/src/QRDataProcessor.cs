@@ -32,7 +32,7 @@ namespace Data
             return output.ToArray();
         }
 
-        public string DecodeIntoBase64String(byte[] input)
+        public string EncodeToBase64String(byte[] input)
         {
             string encodedString = Convert.ToBase64String(input);
             return ReplaceDotNetWithJavaChars(encodedString);
@@ -57,7 +57,7 @@ namespace Data
         {
             var encodedInput = EncodeToByteArray(input);
             var compressed = Compress(encodedInput);
-            string base64 = DecodeIntoBase64String(compressed);
+            string base64 = EncodeToBase64String(compressed);
             return PrependDigitsRequiredByScanner(base64);
         }
     }
