@@ -71,17 +71,17 @@ namespace Data
         /// Builds a new client because BaseAddress cannot be changed once a client has sent a
         /// request; the old client is disposed first.
         /// </summary>
-        public void ChangeEnvironment(IEnvironment value)
+        public void ChangeEnvironment(IEnvironment environment)
         {
             HttpClient.Dispose();
             HttpClient = GetNewHttpClient();
-            SetBaseAddress(value.BaseUri);
-            Environment = value;
+            SetBaseAddress(environment.BaseUri);
+            Environment = environment;
             // Puts the stored ClientId back into the header, or clears the header when it is
             // empty.
-            ClientId = value.ClientId;
+            ClientId = environment.ClientId;
             // Rebuilt so the push service uses the new environment ACL.
-            SetupPreferencesService(device, value.MCloudAcl);
+            SetupPreferencesService(device, environment.MCloudAcl);
         }
 
         HttpClient GetNewHttpClient()
