@@ -31,8 +31,7 @@ namespace Data
             // Only a stored TimeSpan counts; a value of any other type is treated as not set.
             if (request.Properties.TryGetValue(TimeoutPropertyKey, out var value) && value is TimeSpan)
             {
-                var timeout = (TimeSpan)value;
-                return timeout;
+                return (TimeSpan)value;
             }
 
             return null;

@@ -36,8 +36,7 @@ namespace Data
             // Every game is treated as drawing at 21:00.
             var timeOfDraw = new TimeSpan(21, 0, 0);  //9pm
 
-            var date = dateOfDraw.Date + timeOfDraw;
-            return date;
+            return dateOfDraw.Date + timeOfDraw;
         }
 
         /// <summary>
