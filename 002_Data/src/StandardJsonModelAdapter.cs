@@ -15,7 +15,7 @@ namespace Data
 
             if (ticket is PlayBothTicket t)
             {
-                standardModel.PlayBoth = t.IsPlayBoth ? "t" : "f";
+                standardModel.PlayBoth = t.IsPlayBoth ? trueString : falseString;
             }
         }
 
@@ -33,7 +33,7 @@ namespace Data
                 standardModel.Boards.Add(new SingleMatrix
                 {
                     Picks = selectedBoard.SelectedNumbers,
-                    IsQuickPick = "f"
+                    IsQuickPick = falseString
                 });
             }
         }
