@@ -1,47 +1,36 @@
 using Domain;
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Presentation
 {
-    public class BoardNumbers
+    /// <summary>
+    /// Summary of one game on a ticket, including its boards and the breakdown rows shown under
+    /// them.
+    /// </summary>
+    public class TicketSummaryViewModel : ITicketSummaryViewModel, ITicketSummaryGame
     {
-        public List<string> Numbers { get; set; }
+        public Game Game { get; set; }
+        public string BreakdownTitle { get; set; }
+        public bool ExtraEntered { get; set; }
+        public string GameInfoText { get; set; }
+        public List<BoardNumbers> Boards { get; set; } = new List<BoardNumbers>();
+        public List<TicketSummaryBreakdownRow> BreakdownRows { get; set; } = new List<TicketSummaryBreakdownRow>();
 
         /// <summary>
-        /// Boards are equal when their number text matches in the same order; null or an object of
-        /// another type is not equal.
+        /// Boards and breakdown rows are compared element by element in order, so the same rows in
+        /// a different order are not equal. BreakdownTitle is not part of the comparison.
         /// </summary>
         public override bool Equals(object obj)
         {
-            var y = obj as BoardNumbers;
-            return y != null && Numbers.SequenceEqual(y.Numbers);
+            var otherViewModel = obj as TicketSummaryViewModel;
+            return otherViewModel != null &&
+                Game == otherViewModel.Game &&
+                ExtraEntered == otherViewModel.ExtraEntered &&
+                Boards.SequenceEqual(otherViewModel.Boards) &&
+                BreakdownRows.SequenceEqual(otherViewModel.BreakdownRows) &&
+                GameInfoText == otherViewModel.GameInfoText;
         }
-
-        /// <summary>
-        /// The hash is the reference hash, so two boards that are equal can still hash differently
-        /// in sets or dictionaries.
-        /// </summary>
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-    }
-
-    public class DailyGrandNumbers : BoardNumbers
-    {
-        public string GrandNumber { get; set; }
-
-        /// <summary>
-        /// Adds the Grand Number to the comparison.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            var y = obj as DailyGrandNumbers;
-            return y != null && Numbers.SequenceEqual(y.Numbers) && GrandNumber == y.GrandNumber;
-        }
-
         public override int GetHashCode()
         {
             return base.GetHashCode();
