@@ -81,10 +81,10 @@ namespace Presentation
 		{
 			try
 			{
-				TimeSpan timeSpanFromCstToEst2 = TimeSpan.FromHours(-5);
-				DateTime dateTimeWithTimeZone2 = dateTime.Add(timeSpanFromCstToEst2);
+				TimeSpan timeSpanFromCstToEst = TimeSpan.FromHours(-5);
+				DateTime dateTimeWithTimeZone = dateTime.Add(timeSpanFromCstToEst);
 				// No culture is passed, so month names follow the current thread culture.
-				return dateTimeWithTimeZone2.ToString("MMMM dd, yyyy");
+				return dateTimeWithTimeZone.ToString("MMMM dd, yyyy");
 			}catch(Exception e)
 		{
 				return "";
@@ -142,17 +142,17 @@ namespace Presentation
 
 		private List<string> ConvertDrawNumbersRemoveLeadingZeros(List<string> drawNumbers)
 		{
-			List<string> newDrawZeros = new List<string>();
+			List<string> trimmedDrawNumbers = new List<string>();
 
 			foreach (string item in drawNumbers)
 			{
 				// An all-zero string like "00" trims to empty, so it is replaced by "0" to keep a
 				// visible digit.
 				string newDrawNumber = item.TrimStart('0');
-				newDrawZeros.Add(newDrawNumber.Length > 0 ? newDrawNumber : "0");
+				trimmedDrawNumbers.Add(newDrawNumber.Length > 0 ? newDrawNumber : "0");
 			}
 
-			return newDrawZeros;
+			return trimmedDrawNumbers;
 		}
 
 		private string PadWithZeros(int number, int length)
@@ -367,14 +367,14 @@ namespace Presentation
 			return games.Select(ConvertGameToGameViewModel).ToList();
 		}
 
-		private WinningNumbersGameViewModel ConvertGameToGameViewModel(Domain.Game g)
+		private WinningNumbersGameViewModel ConvertGameToGameViewModel(Domain.Game game)
 		{
-			var gameId = gameConverter.ConvertToGameId(g);
+			var gameId = gameConverter.ConvertToGameId(game);
 
 			return new WinningNumbersGameViewModel
 			{
-				Game = g,
-				GameName = gameConverter.ConvertToDisplayName(g),
+				Game = game,
+				GameName = gameConverter.ConvertToDisplayName(game),
 				LogoName = "winningnumbers_" + gameId,
 				DefaultBackgroundName = "wn_banner_" + gameId
 			};
