@@ -15,8 +15,8 @@ namespace Presentation
         /// </summary>
         public override bool Equals(object obj)
         {
-            var y = obj as BoardNumbers;
-            return y != null && Numbers.SequenceEqual(y.Numbers);
+            var other = obj as BoardNumbers;
+            return other != null && Numbers.SequenceEqual(other.Numbers);
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace Presentation
         /// </summary>
         public override bool Equals(object obj)
         {
-            var y = obj as DailyGrandNumbers;
-            return y != null && Numbers.SequenceEqual(y.Numbers) && GrandNumber == y.GrandNumber;
+            var other = obj as DailyGrandNumbers;
+            return other != null && Numbers.SequenceEqual(other.Numbers) && GrandNumber == other.GrandNumber;
         }
 
         public override int GetHashCode()

@@ -8,7 +8,7 @@ namespace Presentation
         /// </summary>
         void TapNumber(int tappedNumber);
 
-        bool IsNumberSelected(int num);
+        bool IsNumberSelected(int number);
 
         void ClearSelectedNumbers();
     }

@@ -7,7 +7,7 @@ namespace Presentation
         /// </summary>
         void TapNumberInColumn(int tappedNumber, int tappedColumn);
 
-        bool IsNumberSelected(int num);
+        bool IsNumberSelected(int number);
 
         void ClearSelectedNumbers();
     }

@@ -25,14 +25,14 @@ namespace Presentation
         /// </summary>
         public override bool Equals(object obj)
         {
-            var y = obj as LottoPackGameViewModel;
+            var other = obj as LottoPackGameViewModel;
             if (obj == null)
                 return false;
             if (ReferenceEquals(this, obj))
                 return true;
             if (obj.GetType() != GetType())
                 return false;
-            return Game.Game == y.Game.Game && QuickPickPerTicket == y.QuickPickPerTicket && Logo == y.Logo;
+            return Game.Game == other.Game.Game && QuickPickPerTicket == other.QuickPickPerTicket && Logo == other.Logo;
         }
 
         /// <summary>

@@ -77,11 +77,11 @@ namespace Presentation
                 var board = basicTicket.GetSelectedBoard(i);
                 switch (board)
                 {
-                    case DailyGrandBoard dailyGrandboard:
+                    case DailyGrandBoard dailyGrandBoard:
                         var dailyGrandNumbers = new DailyGrandNumbers
                         {
                             Numbers = GetOrderedBoardNumbers(board),
-                            GrandNumber = dailyGrandboard.GrandNumber.ToString()
+                            GrandNumber = dailyGrandBoard.GrandNumber.ToString()
                         };
                         viewModel.Boards.Add(dailyGrandNumbers);
                         break;
