@@ -7,7 +7,7 @@ namespace Presentation
     public class BoardSelectionKenoPresenter : IBoardSelectionKenoPresenter
     {
         IBoardSelectionKenoView view;
-        ITicketBuilderUseCase useCases;
+        ITicketBuilderUseCase ticketBuilderUseCase;
 
         /// <summary>
         /// Builds a new instance on every read; option labels and values match by index.
@@ -26,21 +26,21 @@ namespace Presentation
         public BoardSelectionKenoPresenter(IBoardSelectionKenoView view, IUseCases useCases)
         {
             this.view = view;
-            this.useCases = useCases.TicketBuilderUseCase;
+            ticketBuilderUseCase = useCases.TicketBuilderUseCase;
         }
 
         public void OnNumbersToPlaySelected(int numbers)
         {
             var ticket = GetCurrentTicket();
             ticket.NumbersToPlay = numbers;
-            useCases.SaveTicket(ticket);
+            ticketBuilderUseCase.SaveTicket(ticket);
         }
 
         public void OnWagerSelected(int wager)
         {
             var ticket = GetCurrentTicket();
             ticket.CostPerBoard = wager;
-            useCases.SaveTicket(ticket);
+            ticketBuilderUseCase.SaveTicket(ticket);
 
             UpdateTotalCostInView(ticket);
         }
@@ -67,7 +67,7 @@ namespace Presentation
         {
             // When no Keno ticket is saved, returns a new unsaved one; it is stored only when a
             // caller saves it.
-            return useCases.GetTicket() as KenoTicket ?? new KenoTicket();
+            return ticketBuilderUseCase.GetTicket() as KenoTicket ?? new KenoTicket();
         }
     }
 }

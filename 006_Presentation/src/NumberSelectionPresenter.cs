@@ -17,7 +17,7 @@ namespace Presentation
         private INumberSelectionView view;
         private readonly IUseCases useCases;
         private readonly BoardSelectionGameViewModel viewModel;
-        private readonly INumberSelection game;
+        private readonly INumberSelection numberSelection;
         private readonly ITicketBuilderUseCase builderUseCase;
 
         private ITicket Ticket;
@@ -35,7 +35,7 @@ namespace Presentation
 
             Ticket = builderUseCase.GetTicket();
 
-            game = viewModel.MainGame.NumberSelection;
+            numberSelection = viewModel.MainGame.NumberSelection;
 
             // Loads board 0 from the ticket, or a fresh board when none is saved yet.
             SetBoardFromTicket();
@@ -89,7 +89,7 @@ namespace Presentation
             // Trims saved numbers to the current selector's amount, for example 7 saved with 6
             // allowed keeps the first 6.
             CurrentBoard.SelectedNumbers =
-                CurrentBoard.SelectedNumbers.Take(game.NumberSelector.AmountOfNumbersToSelect).ToList();
+                CurrentBoard.SelectedNumbers.Take(numberSelection.NumberSelector.AmountOfNumbersToSelect).ToList();
 
             view.RestoreNumberSelection(CurrentBoard.SelectedNumbers);
             UpdateNextButton();
@@ -106,7 +106,7 @@ namespace Presentation
         {
             var numberOfSelectedNumbers =
                 CurrentBoard.SelectedNumbers.Where(n => n != NoNumberSelected).Count();
-            if (numberOfSelectedNumbers < game.NumberSelector.AmountOfNumbersToSelect)
+            if (numberOfSelectedNumbers < numberSelection.NumberSelector.AmountOfNumbersToSelect)
             {
                 view.DisableNextButton();
             }
@@ -225,8 +225,8 @@ namespace Presentation
                 // Auto-picks the selector's amount of numbers from 1 to the selector's
                 // NumberCount.
                 CurrentBoard.SelectedNumbers =
-                    builderUseCase.GenerateAutoPick(1, game.NumberSelector.NumberCount,
-                        game.NumberSelector.AmountOfNumbersToSelect);
+                    builderUseCase.GenerateAutoPick(1, numberSelection.NumberSelector.NumberCount,
+                        numberSelection.NumberSelector.AmountOfNumbersToSelect);
                 RestoreNumberSelection();
             }
 
@@ -253,7 +253,7 @@ namespace Presentation
         {
             CurrentBoard.SelectedNumbers =
                 CurrentBoard.SelectedNumbers.Take(
-                    game.NumberSelector.AmountOfNumbersToSelect).ToList();
+                    numberSelection.NumberSelector.AmountOfNumbersToSelect).ToList();
 
             Ticket.AddBoard(CurrentBoard, currentBoardIndex);
         }

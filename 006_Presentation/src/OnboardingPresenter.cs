@@ -5,20 +5,20 @@ namespace Presentation
     public class OnboardingPresenter
     {
         private readonly IOnboardingView onboardingView;
-        private IOnboardingUseCase UseCase;
+        private IOnboardingUseCase onboardingUseCase;
 
-        public OnboardingPresenter(IUseCases useCase, IOnboardingView onboardingView)
+        public OnboardingPresenter(IUseCases useCases, IOnboardingView onboardingView)
         {
-            UseCase = useCase.OnboardingUseCase;
+            onboardingUseCase = useCases.OnboardingUseCase;
             // The app-review event fires whenever this presenter is constructed, even if
             // onboarding is not shown.
-            useCase.TriggerOpenAppReviewEvent();
+            useCases.TriggerOpenAppReviewEvent();
             this.onboardingView = onboardingView;
         }
 
         public void ShowOnboarding()
         {
-            if (UseCase.ShouldShowOnboarding())
+            if (onboardingUseCase.ShouldShowOnboarding())
             {
                 onboardingView.ShowOnboarding();
             }

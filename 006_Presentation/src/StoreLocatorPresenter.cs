@@ -10,13 +10,13 @@ namespace Presentation
     public class StoreLocatorPresenter : BasePresenter, IStoreLocatorPresenter
     {
         private IStoreLocatorView view;
-        private IStoreLocatorUseCase useCases;
+        private IStoreLocatorUseCase storeLocatorUseCase;
         private IStoreLocatorPresenterAdapter adapter;
 
         public StoreLocatorPresenter(IStoreLocatorView view, IUseCases useCases, IStoreLocatorPresenterAdapter adapter = null) : base(view)
         {
             this.view = view;
-            this.useCases = useCases.StoreLocatorUseCase;
+            storeLocatorUseCase = useCases.StoreLocatorUseCase;
             // Falls back to the default adapter with the default formatters when none is injected.
             this.adapter = adapter ?? new StoreLocatorPresenterAdapter(new DistanceFormatter(), new StoreAddressFormatter());
         }
@@ -27,7 +27,7 @@ namespace Presentation
             // when a step fails.
             await TryAsync(async () =>
             {
-                var storeLocations = await useCases.GetStoreLocationsAsync(longitude, latitude);
+                var storeLocations = await storeLocatorUseCase.GetStoreLocationsAsync(longitude, latitude);
                 var viewModel = adapter.Convert(storeLocations);
                 view.DisplayStores(viewModel);
             });

@@ -4,16 +4,16 @@ namespace Presentation
 {
     public class TermsAndConditionsPresenter
     {
-        private IOnboardingUseCase UseCases;
+        private IOnboardingUseCase onboardingUseCase;
 
         public TermsAndConditionsPresenter(IUseCases useCases)
         {
-            UseCases = useCases.OnboardingUseCase;
+            onboardingUseCase = useCases.OnboardingUseCase;
         }
 
         public void UpdateTermsAndConditionsAccepted(bool accepted)
         {
-            UseCases.UpdateTermsAndConditionsAccepted(accepted);
+            onboardingUseCase.UpdateTermsAndConditionsAccepted(accepted);
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace Presentation
         /// </summary>
         public bool IsTermsAndConditionsAccepted()
         {
-            return !UseCases.ShouldShowOnboarding();
+            return !onboardingUseCase.ShouldShowOnboarding();
         }
 
     }
