@@ -66,7 +66,7 @@ namespace Presentation
             {
                 // Halts further callbacks before disposing. Errors from a timer that is already
                 // disposed are swallowed.
-                scannerOnTimer.Change(-1, -1);
+                scannerOnTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 scannerOnTimer.Dispose();
             }
             catch { }

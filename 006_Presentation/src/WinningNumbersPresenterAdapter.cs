@@ -137,7 +137,7 @@ namespace Presentation
 
 		private List<string> ConvertDrawNumbers(List<string> drawNumbers)
 		{
-			return drawNumbers.Select(s => s.PadLeft(2, '0')).ToList();
+			return drawNumbers.Select(s => s.PadLeft(DrawNumberLength, '0')).ToList();
 		}
 
 		private List<string> ConvertDrawNumbersRemoveLeadingZeros(List<string> drawNumbers)
@@ -351,7 +351,7 @@ namespace Presentation
 
 		private List<string> ConvertSubDrawNumbers(List<string> numbers)
 		{
-			return numbers.Select(s => s.PadLeft(2, '0')).ToList();
+			return numbers.Select(s => s.PadLeft(DrawNumberLength, '0')).ToList();
 		}
 
 		#region Draw dates
