@@ -49,23 +49,20 @@ namespace Presentation
 
         private Ticket CreateNewTicket()
         {
-            var ticket = new Ticket()
+            return new Ticket()
             {
                 Game = viewModel.MainGame.Game,
                 CostPerBoard = viewModel.MainGame.SelectionGame.BoardSelection.CostPerBoard
             };
-            return ticket;
         }
 
         private Ticket CreateNewSinglePlayTicket(BoardSelectionGameViewModel boardSelectionGameViewModel)
         {
-            var ticket = new Ticket()
+            return new Ticket()
             {
                 Game = boardSelectionGameViewModel.MainGame.Game,
                 CostPerBoard = boardSelectionGameViewModel.MainGame.SelectionGame.BoardSelection.CostPerBoard
             };
-
-            return ticket;
         }
 
         public void OnComboBallSelected(string ball)
@@ -112,14 +109,12 @@ namespace Presentation
 
         private PlayBothTicket CreatePlayBothTicket(BoardSelectionGameViewModel boardSelectionGameViewModel)
         {
-            var playBothTicket = new PlayBothTicket()
+            return new PlayBothTicket()
             {
                 Game = boardSelectionGameViewModel.MainGame.Game,
                 CostPerBoard = GetPlayBothCost(boardSelectionGameViewModel),
                 SecondaryGame = boardSelectionGameViewModel.SecondaryGame.Game
             };
-
-            return playBothTicket;
         }
 
         /// <summary>

@@ -260,20 +260,14 @@ namespace Presentation
 
         public BoardSelectionGameViewModel GetLottoMaxBoardSelectionViewModel()
         {
-            var ticketViewModel =
-                new BoardSelectionGameViewModel(gameTicketFactory.CreateLottoMax(),
+            return new BoardSelectionGameViewModel(gameTicketFactory.CreateLottoMax(),
                     gameTicketFactory.CreateWesternMax());
-
-            return ticketViewModel;
         }
 
 
         public BoardSelectionGameViewModel GetLotto649BoardSelectionViewModel()
         {
-            var boardSelectionGameViewModel =
-                new BoardSelectionGameViewModel(gameTicketFactory.CreateLotto649(), gameTicketFactory.CreateWestern649());
-
-            return boardSelectionGameViewModel;
+            return new BoardSelectionGameViewModel(gameTicketFactory.CreateLotto649(), gameTicketFactory.CreateWestern649());
         }
 
         public BoardSelectionGameViewModel GetDailyGrandBoardSelectionViewModel()
@@ -286,10 +280,7 @@ namespace Presentation
 
         public BoardSelectionGameViewModel GetKenoBoardSelectionViewModel()
         {
-            var boardSelectionGameViewModel =
-                new BoardSelectionGameViewModel(gameTicketFactory.CreateKeno(), null);
-
-            return boardSelectionGameViewModel;
+            return new BoardSelectionGameViewModel(gameTicketFactory.CreateKeno(), null);
         }
 
         /// <summary>
