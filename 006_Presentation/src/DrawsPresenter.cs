@@ -44,7 +44,7 @@ namespace Presentation
 
         bool IsPickGame()
         {
-            return game == Game.Pick2 || game == Game.Pick2 || game == Game.Pick3 || game == Game.Pick4;
+            return game == Game.Pick2 || game == Game.Pick3 || game == Game.Pick4;
         }
 
         public void OnDrawsChanged(int draws)

@@ -17,7 +17,6 @@ namespace Presentation
         {
 			this.view = view;
 			this.useCases = useCases;
-			this.useCases = useCases;
         }
 
         public string GetAppVersion()
