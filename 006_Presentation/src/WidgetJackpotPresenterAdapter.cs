@@ -10,11 +10,7 @@ namespace Presentation
     {
         private IGameIdConverter gameConverter = new GameIdConverter();
 
-        /// <summary>
-        /// Declared with new, so it hides the base Convert. It runs only when the call is made
-        /// through this type or through IJackpotsPresenterAdapter.
-        /// </summary>
-        public new JackpotViewModel Convert(Jackpot jackpot)
+        public JackpotViewModel Convert(Jackpot jackpot)
         {
             return new JackpotViewModel()
             {
