@@ -109,7 +109,7 @@ namespace Presentation
 
             PickPlayType playType;
 
-            // Titles must match exactly in upper case; anything else becomes NoSelection, which
+            // Titles must match exactly in upper case; anything else becomes NoPlayType, which
             // turns Next off.
             switch (playTypeTitle)
             {
@@ -221,7 +221,7 @@ namespace Presentation
             {
                 case Game.Pick3:
                     // The new game model gets the presenter's remembered play type, which is
-                    // NoSelection until one is chosen.
+                    // NoPlayType until one is chosen.
                     var pick3GameViewModel = new BoardSelectionGameViewModel(gameTicketFactory.CreatePick3(), null);
                     (pick3GameViewModel.MainGame as Pick3).PickPlayType = SelectedPickPlayType;
                     return pick3GameViewModel;

@@ -26,7 +26,7 @@ namespace Presentation
         }
 
         /// <summary>
-        /// Sub-draw text appears only for Lmax and Lotto649 with at least one sub-draw. Lmillion
+        /// Sub-draw text appears only for LottoMax and Lotto649 with at least one sub-draw. PokerLotto
         /// always shows "Jackpot", and every other game shows empty text.
         /// </summary>
         protected override string GetSubDrawText(Jackpot jackpot)
