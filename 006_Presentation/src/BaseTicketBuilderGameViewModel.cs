@@ -53,10 +53,10 @@ namespace Presentation
         public TicketBuilderGameViewModel MainGame { get; private set; }
         public TicketBuilderGameViewModel SecondaryGame { get; private set; }
 
-        public BoardSelectionGameViewModel(TicketBuilderGameViewModel game1, TicketBuilderGameViewModel game2 = null)
+        public BoardSelectionGameViewModel(TicketBuilderGameViewModel mainGame, TicketBuilderGameViewModel secondaryGame = null)
         {
-            MainGame = game1;
-            SecondaryGame = game2;
+            MainGame = mainGame;
+            SecondaryGame = secondaryGame;
         }
     }
 
